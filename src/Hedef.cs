@@ -59,7 +59,6 @@ public class Hedef : MonoBehaviour {
 
 	void Update () {
 		reklamBeklemeSuresi-=Time.deltaTime*1;
-		yolcubeklemeSuresi-=Time.deltaTime*1;
 		kaybetmeBeklemeSuresi-=Time.deltaTime*1;
 		ParkKontrol();
 		YolcuKontrol();

@@ -25,6 +25,7 @@ public class KameraManeger : MonoBehaviour {
 			oncekiKamera=true;
 		} else {
 			arkaKameraListen.enabled=false;
+			arkaAyna.camera.enabled=false;
 			if(oncekiKamera==true)
 			{
 				mevcutCamera-=1;
