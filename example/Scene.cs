@@ -173,7 +173,10 @@ public class Scene
 		return o;
 	}
 
-	public static T Get<T>() { return PlayerLoop.Objects.SelectMany(o => o.Components).OfType<T>().First(); }
+	// Every component of that type in the scene.
+	static IEnumerable<T> All<T>() { return PlayerLoop.Objects.SelectMany(o => o.Components).OfType<T>(); }
+
+	public static T Get<T>() { return All<T>().First(); }
 
 	static T Part<T>(string name)
 	{
@@ -231,7 +234,7 @@ public class Scene
 	static void Click(string button)
 	{
 		string[] parts = button.Split('.');
-		Component c = PlayerLoop.Objects.SelectMany(o => o.Components).FirstOrDefault(x => x.GetType().Name == parts[0]);
+		Component c = All<Component>().FirstOrDefault(x => x.GetType().Name == parts[0]);
 		if (c == null) throw new ArgumentException("no component " + parts[0]);
 		MethodInfo m = c.GetType().GetMethod(parts.Length > 1 ? parts[1] : "", Type.EmptyTypes);
 		if (m == null) throw new ArgumentException(parts[0] + " has no button " + (parts.Length > 1 ? parts[1] : ""));
@@ -244,12 +247,12 @@ public class Scene
 		if (Named("GorevTamamPaneli").activeSelf)
 			Console.WriteLine("Mission panel: " + string.Join(", ", new[] { "DurumText", "MissionText", "TimeText", "ParaText", "ButunParaText" }.Select(n => n + " " + Part<Text>(n).text)));
 		Console.WriteLine("open: " + string.Join(" ", ui.Where(o => o.activeSelf && PlayerLoop.Objects.Contains(o)).Select(o => o.name)));
-		foreach (Camera c in PlayerLoop.Objects.SelectMany(o => o.Components).OfType<Camera>())
+		foreach (Camera c in All<Camera>())
 			Console.WriteLine("camera " + c.gameObject.name + (c.enabled ? " on" : " off") + " at " + c.transform.position + ", "
 				+ string.Join(" ", c.gameObject.Components.OfType<Behaviour>().Where(b => b != c).Select(b => b.GetType().Name + (b.enabled ? " on" : " off"))));
 		Console.WriteLine("car " + car.transform.position + ", target " + Named("Hedef").transform.position + ", passenger " + Named("Yolcu").transform.position);
 		Console.WriteLine("colours: body " + body[0].color + " / " + body[1].color + ", rim " + rims[0].color + ", mirror " + mirrors[0].color);
-		foreach (WheelCollider wc in PlayerLoop.Objects.SelectMany(o => o.Components).OfType<WheelCollider>())
+		foreach (WheelCollider wc in All<WheelCollider>())
 			Console.WriteLine(wc.gameObject.name + ": torque " + wc.motorTorque + ", brake " + wc.brakeTorque + ", steer " + wc.steerAngle);
 		CarMain carMain = car.GetComponent<CarMain>();
 		Console.WriteLine("control: " + (carMain.direksiyonMu ? "steering wheel" : carMain.butonkontol ? "buttons" : carMain.acceleratorKontrol ? "tilt" : "none"));
