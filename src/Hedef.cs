@@ -98,6 +98,7 @@ public class Hedef : MonoBehaviour {
 	}
 		///////////////////////////////REKLAM FONKSİYONLARI////////////////////////////
 	public static void BannerReklamCagir(){
+		if(banner!=null) banner.Destroy();
 		banner=new BannerView(bannerReklamId,AdSize.Banner,AdPosition.Bottom);
 		AdRequest request=new AdRequest.Builder().Build();
 		banner.LoadAd(request);
@@ -112,6 +113,7 @@ public class Hedef : MonoBehaviour {
 	}
 
 	public void ReklamCagir(){
+		if(interstitial!=null) interstitial.Destroy();
 		interstitial=new InterstitialAd (reklamId);
 		AdRequest request = new AdRequest.Builder ().Build ();
 		interstitial.LoadAd(request);

@@ -15,6 +15,7 @@ public class KameraManeger : MonoBehaviour {
 	void Update ()
 	{
 		if (arkaAynaScript.basili==true) {	
+			mainKameraListen.enabled=false;
 			yakinKameraListen.enabled=false;
 			tepeKameraListen.enabled=false;
 			arkaKameraListen.enabled = true;

@@ -1,5 +1,6 @@
 // Stand-in for the Google Mobile Ads SDK (GoogleMobileAds.Api): no network and no real ads. LoadAd
 // loads at once; Show and Hide say on the console that a banner or an interstitial was shown or hidden.
+// BannerView.open counts the native banner views made and not yet destroyed.
 using System;
 
 namespace GoogleMobileAds.Api
@@ -14,8 +15,10 @@ namespace GoogleMobileAds.Api
 
 	public class BannerView
 	{
-		public BannerView(string adUnitId, AdSize adSize, AdPosition position) { }
+		public static int open;
+		public BannerView(string adUnitId, AdSize adSize, AdPosition position) { open++; }
 		public void LoadAd(AdRequest request) { }
+		public void Destroy() { open--; }
 		public void Show() { Console.WriteLine("[ad] banner shown"); }
 		public void Hide() { Console.WriteLine("[ad] banner hidden"); }
 	}
@@ -27,5 +30,6 @@ namespace GoogleMobileAds.Api
 		public void LoadAd(AdRequest request) { loaded = true; }
 		public bool IsLoaded() { return loaded; }
 		public void Show() { Console.WriteLine("[ad] interstitial shown"); loaded = false; }
+		public void Destroy() { loaded = false; }
 	}
 }

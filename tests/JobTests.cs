@@ -76,6 +76,8 @@ public class JobTests : IDisposable
 		Do(s, "click MainMenu.Play", "wait 1", "move 200 190", "wait 0.02");
 		Assert.Equal("74", Text("ZamanText"));
 		Assert.Equal("10 M", Text("MesafeText"));
+		Load();
+		Assert.Equal(1, GoogleMobileAds.Api.BannerView.open);
 	}
 
 	[Fact]
